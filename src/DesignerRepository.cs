@@ -1,0 +1,59 @@
+namespace GDSite.Models
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Web;
+
+    public class DesignerRepository : IDesignerRepository
+    {
+        private Database1Entities de = new Database1Entities();
+
+        public void Add(Portfolio p)
+        {
+            de.Portfolios.Add(p);
+            de.SaveChanges();
+        }
+
+        public void Delete(int id)
+        {
+            var Portloio = de.Portfolios.First(s => s.Id == id);
+            de.Portfolios.Remove(Portloio);
+            de.SaveChanges();
+        }
+
+        public void Post(int id, int pid, string comment)
+        {
+            Comment c = new Comment();
+            c.comment1 = comment;
+            c.portfolioId = pid;
+            c.userId = id;
+            c.type = "designer";
+            de.Comments.Add(c);
+            de.SaveChanges();
+        }
+
+        public Portfolio get(int id)
+        {
+            var Portloio = de.Portfolios.First(s => s.Id == id);
+            return Portloio;
+        }
+        public void Update(int id, string title,string desc, string detail)
+        {
+
+            var Portfolio = de.Portfolios.First(s => s.Id == id);
+            Portfolio.portfolioName = title;
+            Portfolio.projDesc = desc;
+            Portfolio.projDetail = detail;
+            de.Entry(Portfolio).State =  System.Data.EntityState.Modified;
+            de.SaveChanges();
+
+        }
+
+        public List<Portfolio> getPortfolios(int id)
+        {
+            List<Portfolio> p;
+            p = de.Portfolios.Where(s => s.d_id == id).ToList();
+            return p;
+        }
+    }
+}
