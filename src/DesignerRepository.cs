@@ -44,7 +44,7 @@ namespace GDSite.Models
             Portfolio.portfolioName = title;
             Portfolio.projDesc = desc;
             Portfolio.projDetail = detail;
-            de.Entry(Portfolio).State =  System.Data.EntityState.Modified;
+            de.Entry(Portfolio).State =  System.Data.Entity.EntityState.Modified;
             de.SaveChanges();
 
         }

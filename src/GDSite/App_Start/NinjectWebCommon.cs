@@ -7,6 +7,8 @@ using Ninject.Web.Common;
 using Microsoft.Web.Infrastructure.DynamicModuleHelper;
 using GDSite.Models;
 
+[assembly: PreApplicationStartMethod(typeof(GDSite.App_Start.NinjectWebCommon), "Start")]
+
 
 namespace GDSite.App_Start
 {

@@ -1,9 +1,8 @@
 using GDSite.Models;
 using Ninject;
-using Ninject.Modules;
 using Ninject.Syntax;
 using System;
-using System.Data;
+using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using System.Web;
@@ -116,7 +115,7 @@ namespace GDSite.Controllers
                 {
                     HttpPostedFileBase f = Request.Files[i];
                     string fileName = Path.GetFileName(f.FileName);
-                    f.SaveAs(Server.MapPath(@"~\Files" + '\\' + fileName));
+                    f.SaveAs(Server.MapPath("~/Files/" + fileName));
                     s[i] = fileName;
                 }
 
@@ -184,7 +183,7 @@ namespace GDSite.Controllers
                 {
                     HttpPostedFileBase f = Request.Files[i];
                     string fileName = Path.GetFileName(f.FileName);
-                    f.SaveAs(Server.MapPath(@"~\Files" + '\\' + fileName));
+                    f.SaveAs(Server.MapPath("~/Files/" + fileName));
                     user.image = "/Files/" + fileName;
                 }
             }

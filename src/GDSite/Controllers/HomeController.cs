@@ -1,0 +1,41 @@
+using GDSite.Models;
+using System.Linq;
+using System.Web.Mvc;
+
+namespace GDSite.Controllers
+{
+    public class HomeController : Controller
+    {
+        Database1Entities ob = new Database1Entities();
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult Login(string email, string password, string type)
+        {
+            if (type == "designer")
+            {
+                var designer = ob.DAccounts.FirstOrDefault(s => s.email == email && s.password == password);
+                if (designer != null)
+                {
+                    Session["dId"] = designer.Id;
+                    Session["image"] = designer.image;
+                    return RedirectToAction("Index", "Designer");
+                }
+            }
+            else
+            {
+                var user = ob.UAccounts.FirstOrDefault(s => s.email == email && s.password == password);
+                if (user != null)
+                {
+                    Session["uId"] = user.Id;
+                    return RedirectToAction("Index", "User");
+                }
+            }
+            ViewBag.Message = "Wrong email or password";
+            return View("Index");
+        }
+    }
+}
