@@ -1,0 +1,121 @@
+// Stand-in for .NET Framework's System.Web.DataVisualization, which Mono lacks: what System.Web.Helpers.Chart
+// calls on its way to an image. SaveImage draws every point as a labelled bar with System.Drawing.
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Web.UI.WebControls;
+
+namespace System.Web.UI.DataVisualization.Charting
+{
+    public enum ChartImageFormat { Jpeg, Png, Bmp, Gif }
+    public enum SeriesChartType { Bar, Column }
+    public enum PointSortOrder { Ascending, Descending }
+
+    public class ChartElement : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public class ChartNamedElement : ChartElement
+    {
+        public string Name { get; set; }
+    }
+
+    public class Legend : ChartNamedElement
+    {
+        public string Title { get; set; }
+    }
+
+    public class Title : ChartNamedElement
+    {
+        public string Text { get; set; }
+    }
+
+    public class Axis
+    {
+        public string Title { get; set; }
+        public double Minimum { get; set; }
+        public double Maximum { get; set; }
+    }
+
+    public class ChartArea : ChartNamedElement
+    {
+        public ChartArea(string name) { Name = name; }
+        public Axis AxisX { get; } = new Axis();
+        public Axis AxisY { get; } = new Axis();
+    }
+
+    public class DataPointCustomProperties : ChartNamedElement
+    {
+        public string AxisLabel { get; set; }
+    }
+
+    public class Series : DataPointCustomProperties
+    {
+        public string ChartArea { get; set; }
+        public SeriesChartType ChartType { get; set; }
+        public string Legend { get; set; }
+        public int MarkerStep { get; set; }
+        public DataPointCollection Points { get; } = new DataPointCollection();
+    }
+
+    public class DataPointCollection : List<KeyValuePair<string, double>>
+    {
+        public void DataBindXY(IEnumerable xValue, params IEnumerable[] yValues)
+        {
+            AddRange(xValue.Cast<object>().Zip(yValues[0].Cast<object>(), (x, y) => new KeyValuePair<string, double>(x.ToString(), Convert.ToDouble(y))));
+        }
+
+        public void DataBindXY(IEnumerable xValue, string xField, IEnumerable yValue, string yFields)
+        {
+            throw new NotSupportedException();
+        }
+    }
+
+    public class ChartAreaCollection : Collection<ChartArea> { }
+    public class LegendCollection : Collection<Legend> { }
+    public class SeriesCollection : Collection<Series> { }
+    public class TitleCollection : Collection<Title> { }
+
+    public class Chart : WebControl
+    {
+        public ChartAreaCollection ChartAreas { get; } = new ChartAreaCollection();
+        public LegendCollection Legends { get; } = new LegendCollection();
+        public SeriesCollection Series { get; } = new SeriesCollection();
+        public TitleCollection Titles { get; } = new TitleCollection();
+
+        public void DataBindTable(IEnumerable dataSource, string xField)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void DataBindCrossTable(IEnumerable dataSource, string seriesGroupByField, string xField, string yFields, string otherFields, PointSortOrder sortingOrder)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void SaveImage(Stream imageStream, ChartImageFormat format)
+        {
+            int width = (int)Width.Value, height = (int)Height.Value;
+            var points = Series.SelectMany(s => s.Points).ToList();
+            double max = points.Select(p => p.Value).DefaultIfEmpty().Max();
+            float band = (float)height / Math.Max(points.Count, 1);
+            using (var image = new Bitmap(width, height))
+            using (var graphics = Graphics.FromImage(image))
+            {
+                graphics.Clear(Color.White);
+                for (int i = 0; i < points.Count; i++)
+                {
+                    float length = max > 0 ? (float)(points[i].Value / max) * (width * 2 / 3 - 4) : 0;
+                    graphics.FillRectangle(Brushes.SteelBlue, width / 3, i * band + 2, length, band - 4);
+                    graphics.DrawString(points[i].Key, SystemFonts.DefaultFont, Brushes.Black, 2, i * band + 2);
+                }
+                image.Save(imageStream, (ImageFormat)typeof(ImageFormat).GetProperty(format.ToString()).GetValue(null));
+            }
+        }
+    }
+}
