@@ -7,25 +7,13 @@ namespace GDSite.Models
     {
         private Database1Entities de = new Database1Entities();
 
-        public List<UAccount> Delete()
-        {
-            return Main();
-        }
+        public List<UAccount> Delete() { return Main(); }
 
-        public List<UAccount> Main()
-        {
-            return de.UAccounts.ToList();
-        }
+        public List<UAccount> Main() { return de.UAccounts.ToList(); }
 
-        public List<DAccount> DeleteDesigner()
-        {
-            return ViewAll();
-        }
+        public List<DAccount> DeleteDesigner() { return ViewAll(); }
 
-        public List<DAccount> ViewAll()
-        {
-            return de.DAccounts.ToList();
-        }
+        public List<DAccount> ViewAll() { return de.DAccounts.ToList(); }
 
         public void DeleteD(int id)
         {
@@ -39,9 +27,6 @@ namespace GDSite.Models
             de.SaveChanges();
         }
 
-        public List<Portfolio> ViewPortfolio()
-        {
-            return de.Portfolios.ToList();
-        }
+        public List<Portfolio> ViewPortfolio() { return de.Portfolios.ToList(); }
     }
 }

@@ -1,6 +1,5 @@
-// Stand-in for Ninject, Ninject.Web.Common and Ninject.MVC5, which NuGet does not serve here: only what
-// NinjectWebCommon uses. The kernel builds a bound or concrete type by constructor injection, and MVC
-// creates its controllers through it.
+// Stand-in for Ninject, Ninject.Web.Common and Ninject.MVC5, which NuGet does not serve here: what NinjectWebCommon
+// uses. The kernel builds a bound or concrete type by constructor injection; MVC creates controllers through it.
 namespace Ninject
 {
     using System;
@@ -18,10 +17,7 @@ namespace Ninject
     {
         internal readonly Dictionary<Type, Func<object>> Bindings = new Dictionary<Type, Func<object>>();
 
-        public BindingToSyntax<T> Bind<T>()
-        {
-            return new BindingToSyntax<T>(this);
-        }
+        public BindingToSyntax<T> Bind<T>() { return new BindingToSyntax<T>(this); }
 
         public object Get(Type type)
         {
@@ -32,10 +28,7 @@ namespace Ninject
             return constructor?.Invoke(constructor.GetParameters().Select(p => Get(p.ParameterType)).ToArray());
         }
 
-        public void Dispose()
-        {
-            Bindings.Clear();
-        }
+        public void Dispose() { Bindings.Clear(); }
     }
 }
 
@@ -47,20 +40,11 @@ namespace Ninject.Syntax
     {
         private readonly StandardKernel kernel;
 
-        public BindingToSyntax(StandardKernel kernel)
-        {
-            this.kernel = kernel;
-        }
+        public BindingToSyntax(StandardKernel kernel) { this.kernel = kernel; }
 
-        public void To<TImplementation>() where TImplementation : T
-        {
-            kernel.Bindings[typeof(T)] = () => kernel.Get(typeof(TImplementation));
-        }
+        public void To<TImplementation>() where TImplementation : T { kernel.Bindings[typeof(T)] = () => kernel.Get(typeof(TImplementation)); }
 
-        public void ToMethod(Func<IKernel, T> method)
-        {
-            kernel.Bindings[typeof(T)] = () => method(kernel);
-        }
+        public void ToMethod(Func<IKernel, T> method) { kernel.Bindings[typeof(T)] = () => method(kernel); }
     }
 }
 
@@ -75,10 +59,7 @@ namespace Ninject.Web.Common
     {
         private static IKernel kernel;
 
-        public IKernel Kernel
-        {
-            get { return kernel; }
-        }
+        public IKernel Kernel { get { return kernel; } }
 
         public void Initialize(Func<IKernel> createKernel)
         {
@@ -86,10 +67,7 @@ namespace Ninject.Web.Common
             DependencyResolver.SetResolver(kernel.Get, type => Enumerable.Empty<object>());
         }
 
-        public void ShutDown()
-        {
-            kernel.Dispose();
-        }
+        public void ShutDown() { kernel.Dispose(); }
     }
 
     public class OnePerRequestHttpModule : IHttpModule
@@ -99,6 +77,5 @@ namespace Ninject.Web.Common
     }
 
     public class NinjectHttpModule : OnePerRequestHttpModule { }
-
     public class HttpApplicationInitializationHttpModule : OnePerRequestHttpModule { }
 }

@@ -14,44 +14,22 @@ namespace System.Web.UI.DataVisualization.Charting
     public enum ChartImageFormat { Jpeg, Png, Bmp, Gif }
     public enum SeriesChartType { Bar, Column }
     public enum PointSortOrder { Ascending, Descending }
-
-    public class ChartElement : IDisposable
-    {
-        public void Dispose() { }
-    }
-
-    public class ChartNamedElement : ChartElement
-    {
-        public string Name { get; set; }
-    }
-
-    public class Legend : ChartNamedElement
-    {
-        public string Title { get; set; }
-    }
-
-    public class Title : ChartNamedElement
-    {
-        public string Text { get; set; }
-    }
-
-    public class Axis
-    {
-        public string Title { get; set; }
-        public double Minimum { get; set; }
-        public double Maximum { get; set; }
-    }
+    public class ChartElement : IDisposable { public void Dispose() { } }
+    public class ChartNamedElement : ChartElement { public string Name { get; set; } }
+    public class Legend : ChartNamedElement { public string Title { get; set; } }
+    public class Title : ChartNamedElement { public string Text { get; set; } }
+    public class Axis { public string Title { get; set; } public double Minimum { get; set; } public double Maximum { get; set; } }
+    public class DataPointCustomProperties : ChartNamedElement { public string AxisLabel { get; set; } }
+    public class ChartAreaCollection : Collection<ChartArea> { }
+    public class LegendCollection : Collection<Legend> { }
+    public class SeriesCollection : Collection<Series> { }
+    public class TitleCollection : Collection<Title> { }
 
     public class ChartArea : ChartNamedElement
     {
         public ChartArea(string name) { Name = name; }
         public Axis AxisX { get; } = new Axis();
         public Axis AxisY { get; } = new Axis();
-    }
-
-    public class DataPointCustomProperties : ChartNamedElement
-    {
-        public string AxisLabel { get; set; }
     }
 
     public class Series : DataPointCustomProperties
@@ -67,19 +45,11 @@ namespace System.Web.UI.DataVisualization.Charting
     {
         public void DataBindXY(IEnumerable xValue, params IEnumerable[] yValues)
         {
-            AddRange(xValue.Cast<object>().Zip(yValues[0].Cast<object>(), (x, y) => new KeyValuePair<string, double>(x.ToString(), Convert.ToDouble(y))));
+            AddRange(xValue.Cast<object>().Zip(yValues[0].Cast<object>(), (x, y) => new KeyValuePair<string, double>(Convert.ToString(x), Convert.ToDouble(y))));
         }
 
-        public void DataBindXY(IEnumerable xValue, string xField, IEnumerable yValue, string yFields)
-        {
-            throw new NotSupportedException();
-        }
+        public void DataBindXY(IEnumerable xValue, string xField, IEnumerable yValue, string yFields) { throw new NotSupportedException(); }
     }
-
-    public class ChartAreaCollection : Collection<ChartArea> { }
-    public class LegendCollection : Collection<Legend> { }
-    public class SeriesCollection : Collection<Series> { }
-    public class TitleCollection : Collection<Title> { }
 
     public class Chart : WebControl
     {
@@ -87,31 +57,22 @@ namespace System.Web.UI.DataVisualization.Charting
         public LegendCollection Legends { get; } = new LegendCollection();
         public SeriesCollection Series { get; } = new SeriesCollection();
         public TitleCollection Titles { get; } = new TitleCollection();
-
-        public void DataBindTable(IEnumerable dataSource, string xField)
-        {
-            throw new NotSupportedException();
-        }
-
-        public void DataBindCrossTable(IEnumerable dataSource, string seriesGroupByField, string xField, string yFields, string otherFields, PointSortOrder sortingOrder)
-        {
-            throw new NotSupportedException();
-        }
+        public void DataBindTable(IEnumerable data, string xField) { throw new NotSupportedException(); }
+        public void DataBindCrossTable(IEnumerable data, string groupBy, string xField, string yFields, string other, PointSortOrder order) { throw new NotSupportedException(); }
 
         public void SaveImage(Stream imageStream, ChartImageFormat format)
         {
-            int width = (int)Width.Value, height = (int)Height.Value;
+            int width = (int)Width.Value;
             var points = Series.SelectMany(s => s.Points).ToList();
-            double max = points.Select(p => p.Value).DefaultIfEmpty().Max();
-            float band = (float)height / Math.Max(points.Count, 1);
-            using (var image = new Bitmap(width, height))
+            double max = points.Max(p => (double?)p.Value) ?? 0;
+            float band = (float)Height.Value / Math.Max(points.Count, 1);
+            using (var image = new Bitmap(width, (int)Height.Value))
             using (var graphics = Graphics.FromImage(image))
             {
                 graphics.Clear(Color.White);
                 for (int i = 0; i < points.Count; i++)
                 {
-                    float length = max > 0 ? (float)(points[i].Value / max) * (width * 2 / 3 - 4) : 0;
-                    graphics.FillRectangle(Brushes.SteelBlue, width / 3, i * band + 2, length, band - 4);
+                    graphics.FillRectangle(Brushes.SteelBlue, width / 3, i * band + 2, (float)(max > 0 ? points[i].Value / max : 0) * width * 2 / 3, band - 4);
                     graphics.DrawString(points[i].Key, SystemFonts.DefaultFont, Brushes.Black, 2, i * band + 2);
                 }
                 image.Save(imageStream, (ImageFormat)typeof(ImageFormat).GetProperty(format.ToString()).GetValue(null));
