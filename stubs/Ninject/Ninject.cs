@@ -1,11 +1,9 @@
-// Stand-in for Ninject, Ninject.Web.Common and Ninject.MVC5, which NuGet does not serve here: what NinjectWebCommon
-// uses. The kernel builds a bound or concrete type by constructor injection; MVC creates controllers through it.
+// Stand-in for Ninject, Ninject.Web.Common and Ninject.MVC5 (not served): constructor injection, MVC's resolver.
 namespace Ninject
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Ninject.Syntax;
 
     public interface IKernel : IDisposable
     {
@@ -15,7 +13,7 @@ namespace Ninject
 
     public class StandardKernel : IKernel
     {
-        internal readonly Dictionary<Type, Func<object>> Bindings = new Dictionary<Type, Func<object>>();
+        internal Dictionary<Type, Func<object>> Bindings = new Dictionary<Type, Func<object>>();
 
         public BindingToSyntax<T> Bind<T>() { return new BindingToSyntax<T>(this); }
 
@@ -24,17 +22,12 @@ namespace Ninject
             Func<object> binding;
             if (Bindings.TryGetValue(type, out binding))
                 return binding();
-            var constructor = type.IsAbstract ? null : type.GetConstructors().OrderByDescending(c => c.GetParameters().Length).FirstOrDefault();
+            var constructor = type.IsAbstract ? null : type.GetConstructors().OrderBy(c => -c.GetParameters().Length).FirstOrDefault();
             return constructor?.Invoke(constructor.GetParameters().Select(p => Get(p.ParameterType)).ToArray());
         }
 
         public void Dispose() { Bindings.Clear(); }
     }
-}
-
-namespace Ninject.Syntax
-{
-    using System;
 
     public class BindingToSyntax<T>
     {
@@ -51,7 +44,6 @@ namespace Ninject.Syntax
 namespace Ninject.Web.Common
 {
     using System;
-    using System.Linq;
     using System.Web;
     using System.Web.Mvc;
 
@@ -64,7 +56,7 @@ namespace Ninject.Web.Common
         public void Initialize(Func<IKernel> createKernel)
         {
             kernel = createKernel();
-            DependencyResolver.SetResolver(kernel.Get, type => Enumerable.Empty<object>());
+            DependencyResolver.SetResolver(kernel.Get, type => new object[0]);
         }
 
         public void ShutDown() { kernel.Dispose(); }

@@ -1,5 +1,4 @@
-// Adapts the served System.Data.SQLite.EF6 1.0.115.5 to System.Data.SQLite 2.0.4 (whose e_sqlite3 loads on x64 and
-// arm64): ParseConnectionString takes a fourth bool there, and last_rows_affected() is changes().
+// Adapts System.Data.SQLite.EF6 1.0.115.5 to System.Data.SQLite 2.0.4 (e_sqlite3 on x64 and arm64).
 using System;
 using System.Linq;
 using Mono.Cecil;
@@ -12,7 +11,6 @@ static class Program
         var module = ModuleDefinition.ReadModule(args[0]);
         module.AssemblyReferences.First(a => a.Name == "System.Data.SQLite").Version = new Version(2, 0, 4, 0);
         foreach (var body in module.GetTypes().SelectMany(t => t.Methods).Where(m => m.HasBody).Select(m => m.Body))
-        {
             foreach (var i in body.Instructions.ToList())
             {
                 var called = i.Operand as MethodReference;
@@ -25,7 +23,6 @@ static class Program
                     body.GetILProcessor().InsertBefore(i, Instruction.Create(OpCodes.Ldc_I4_0));
                 }
             }
-        }
         module.Write(args[1]);
     }
 }

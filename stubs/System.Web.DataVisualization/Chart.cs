@@ -1,5 +1,4 @@
-// Stand-in for .NET Framework's System.Web.DataVisualization, which Mono lacks: what System.Web.Helpers.Chart
-// calls on its way to an image. SaveImage draws every point as a labelled bar with System.Drawing.
+// Stand-in for System.Web.DataVisualization (not in Mono): what System.Web.Helpers.Chart calls; SaveImage draws bars.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -62,18 +61,17 @@ namespace System.Web.UI.DataVisualization.Charting
 
         public void SaveImage(Stream imageStream, ChartImageFormat format)
         {
-            int width = (int)Width.Value;
             var points = Series.SelectMany(s => s.Points).ToList();
             double max = points.Max(p => (double?)p.Value) ?? 0;
-            float band = (float)Height.Value / Math.Max(points.Count, 1);
+            int width = (int)Width.Value, band = (int)Height.Value / Math.Max(points.Count, 1);
             using (var image = new Bitmap(width, (int)Height.Value))
             using (var graphics = Graphics.FromImage(image))
             {
                 graphics.Clear(Color.White);
                 for (int i = 0; i < points.Count; i++)
                 {
-                    graphics.FillRectangle(Brushes.SteelBlue, width / 3, i * band + 2, (float)(max > 0 ? points[i].Value / max : 0) * width * 2 / 3, band - 4);
-                    graphics.DrawString(points[i].Key, SystemFonts.DefaultFont, Brushes.Black, 2, i * band + 2);
+                    graphics.FillRectangle(Brushes.SteelBlue, width / 3, i * band, (int)(max > 0 ? points[i].Value / max * width * 2 / 3 : 0), band - 4);
+                    graphics.DrawString(points[i].Key, SystemFonts.DefaultFont, Brushes.Black, 0, i * band);
                 }
                 image.Save(imageStream, (ImageFormat)typeof(ImageFormat).GetProperty(format.ToString()).GetValue(null));
             }

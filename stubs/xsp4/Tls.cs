@@ -1,8 +1,6 @@
-// Stand-in for the TLS types of Mono.Security that Mono 6 removed and Debian's xsp4 still names (no HTTPS);
-// running this program writes bin/xsp4.exe, a copy of xsp4 that takes them from here.
+// Stand-in for the TLS types Mono 6 removed from Mono.Security (no HTTPS); writes bin/xsp4.exe taking them from here.
 using System;
 using System.IO;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Mono.Cecil;
@@ -10,8 +8,8 @@ using Mono.Cecil;
 namespace Mono.Security.Protocol.Tls
 {
     public enum SecurityProtocolType { Default = -1073741824 }
-    public delegate AsymmetricAlgorithm PrivateKeySelectionCallback(X509Certificate certificate, string targetHost);
-    public delegate bool CertificateValidationCallback(X509Certificate certificate, int[] certificateErrors);
+    public delegate AsymmetricAlgorithm PrivateKeySelectionCallback(X509Certificate certificate, string host);
+    public delegate bool CertificateValidationCallback(X509Certificate certificate, int[] errors);
 
     public class SslStreamBase
     {
@@ -21,7 +19,7 @@ namespace Mono.Security.Protocol.Tls
 
     public class SslServerStream : SslStreamBase
     {
-        public SslServerStream(Stream stream, X509Certificate certificate, bool clientCertificateRequired, bool ownsStream) { throw new NotSupportedException(); }
+        public SslServerStream(Stream stream, X509Certificate certificate, bool clientCertificate, bool ownsStream) { throw new NotSupportedException(); }
         public PrivateKeySelectionCallback PrivateKeyCertSelectionDelegate { get; set; }
         public CertificateValidationCallback ClientCertValidationDelegate { get; set; }
     }
@@ -33,8 +31,9 @@ namespace Mono.Security.Protocol.Tls
             var xsp = ModuleDefinition.ReadModule("/usr/lib/mono/4.5/xsp4.exe");
             var here = new AssemblyNameReference("xsp4fix", new Version());
             xsp.AssemblyReferences.Add(here);
-            foreach (var type in xsp.GetTypeReferences().Where(t => t.Namespace == typeof(Program).Namespace))
-                type.Scope = here;
+            foreach (var type in xsp.GetTypeReferences())
+                if (type.Namespace == typeof(Program).Namespace)
+                    type.Scope = here;
             xsp.Write("bin/xsp4.exe");
         }
     }

@@ -1,6 +1,5 @@
 using GDSite.Models;
 using Ninject;
-using Ninject.Syntax;
 using System;
 using System.Data.Entity;
 using System.IO;

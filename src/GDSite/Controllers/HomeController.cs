@@ -15,24 +15,18 @@ namespace GDSite.Controllers
 
         public ActionResult Login(string email, string password, string type)
         {
-            if (type == "designer")
+            var designer = ob.DAccounts.FirstOrDefault(s => s.email == email && s.password == password);
+            var user = ob.UAccounts.FirstOrDefault(s => s.email == email && s.password == password);
+            if (type == "designer" && designer != null)
             {
-                var designer = ob.DAccounts.FirstOrDefault(s => s.email == email && s.password == password);
-                if (designer != null)
-                {
-                    Session["dId"] = designer.Id;
-                    Session["image"] = designer.image;
-                    return RedirectToAction("Index", "Designer");
-                }
+                Session["dId"] = designer.Id;
+                Session["image"] = designer.image;
+                return RedirectToAction("Index", "Designer");
             }
-            else
+            if (type == "user" && user != null)
             {
-                var user = ob.UAccounts.FirstOrDefault(s => s.email == email && s.password == password);
-                if (user != null)
-                {
-                    Session["uId"] = user.Id;
-                    return RedirectToAction("Index", "User");
-                }
+                Session["uId"] = user.Id;
+                return RedirectToAction("Index", "User");
             }
             ViewBag.Message = "Wrong email or password";
             return View("Index");
