@@ -21,7 +21,7 @@ namespace GDSite.Tests
         Hashtable session = new Hashtable();
         string[] files;
         Mock<HttpContextBase> http = new Mock<HttpContextBase>();
-        string dir = Path.GetTempPath() + Guid.NewGuid();
+        string dir = Guid.NewGuid().ToString();
 
         static Tests()
         {
@@ -113,7 +113,8 @@ namespace GDSite.Tests
             var user = Controller<UserController>();
             int id = Model(user.Index())[0].Id;
             user.PostComment(id, "love it");
-            user.AddFavourite(Model(user.Designers())[0].Id);
+            Assert.Equal("Dina", Model(user.Designers())[0].name);
+            user.AddFavourite(1);
             user = Controller<UserController>();
             Assert.Equal("user", Enumerable.Single(Model(user.Detail(id)).Comments).type);
             Assert.Equal("Dina", Model(user.Favourites())[0].DAccount.name);
