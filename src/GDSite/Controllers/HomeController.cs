@@ -15,15 +15,15 @@ namespace GDSite.Controllers
 
         public ActionResult Login(string email, string password, string type)
         {
-            var designer = ob.DAccounts.FirstOrDefault(s => s.email == email && s.password == password);
-            var user = ob.UAccounts.FirstOrDefault(s => s.email == email && s.password == password);
-            if (type == "designer" && designer != null)
+            var designer = type == "designer" ? ob.DAccounts.FirstOrDefault(s => s.email == email && s.password == password) : null;
+            var user = type == "user" ? ob.UAccounts.FirstOrDefault(s => s.email == email && s.password == password) : null;
+            if (designer != null)
             {
                 Session["dId"] = designer.Id;
                 Session["image"] = designer.image;
                 return RedirectToAction("Index", "Designer");
             }
-            if (type == "user" && user != null)
+            if (user != null)
             {
                 Session["uId"] = user.Id;
                 return RedirectToAction("Index", "User");
