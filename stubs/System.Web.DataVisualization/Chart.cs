@@ -11,8 +11,8 @@ using System.Web.UI.WebControls;
 namespace System.Web.UI.DataVisualization.Charting
 {
     public enum ChartImageFormat { Jpeg, Png, Bmp, Gif }
-    public enum SeriesChartType { Bar, Column }
-    public enum PointSortOrder { Ascending, Descending }
+    public enum SeriesChartType { Bar }
+    public enum PointSortOrder { }
     public class ChartElement : IDisposable { public void Dispose() { } }
     public class ChartNamedElement : ChartElement { public string Name { get; set; } }
     public class Legend : ChartNamedElement { public string Title { get; set; } }
