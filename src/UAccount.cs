@@ -19,7 +19,7 @@ namespace GDSite.Models
         [DataType(DataType.EmailAddress)]
         public string email { get; set; }
         [Required(ErrorMessage = "Required")]
-        [StringLength(6)]
+        [MinLength(6)]
         public string password { get; set; }
         [DataType(DataType.PhoneNumber)]
         [Required(ErrorMessage = "Required")]

@@ -11,7 +11,7 @@ namespace GDSite.Models
         [DataType(DataType.EmailAddress)]
         public string email { get; set; }
         [Required(ErrorMessage = "Required")]
-        [StringLength(6)]
+        [MinLength(6)]
         public string password { get; set; }
         [Required(ErrorMessage = "Required")]
         [DataType(DataType.PhoneNumber)]

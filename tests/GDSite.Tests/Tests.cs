@@ -73,27 +73,39 @@ namespace GDSite.Tests
             Assert.Equal("Index", ((ViewResult)home.Login("designer@gd.site", "wrong", "designer")).ViewName);
             home.Login("designer@gd.site", "123456", "designer");
             var designer = Controller<DesignerController>();
-            files = new[] { "a.png", "b.png", "c.png" };
+            files = new[] { "a.png", "a.png", "a.png" };
             designer.AddPortfolio(new Portfolio());
             int id = Model(designer.Portfolio())[0].Id;
-            Assert.True(File.Exists(dir + "/Files/c.png"));
             designer.Edit(id, "Q", "", "");
             designer.PostComment(id, "nice");
+            session["dId"] = 2;
+            Assert.Equal(Error, ((ViewResult)designer.Edit(id, "X", "", "")).ViewName);
+            Assert.Equal(Error, ((ViewResult)designer.Delete(id)).ViewName);
+            session["dId"] = 1;
             var edited = Model(Controller<DesignerController>().Detail(id));
-            Assert.Equal(@"Q \Files\c.png designer", edited.portfolioName + " " + edited.image3 + " " + Enumerable.Single(edited.Comments).type);
+            Assert.Equal("Q designer", edited.portfolioName + " " + Enumerable.Single(edited.Comments).type);
+            Assert.True(File.Exists(dir + edited.image3.Replace('\\', '/')));
+            Assert.Equal(3, Directory.GetFiles(dir + "/Files").Length);
             Controller<DesignerController>().Delete(id);
             Assert.Empty(Model(designer.Portfolio()));
-            foreach (var file in new[] { "new.png", "" })
+            foreach (var file in new[] { "new.png", "", "new.aspx" })
             {
                 files = new[] { file };
-                Controller<DesignerController>().EProfile(new DAccount { Id = 1 });
-                Assert.Equal("/Files/new.png", Model(Controller<DesignerController>().ViewProfile()).image);
+                Controller<DesignerController>().EProfile(new DAccount { Id = 2 });
+                Assert.EndsWith(".png", Model(Controller<DesignerController>().ViewProfile()).image);
             }
         }
 
         [Fact]
         public void AdminJobs()
         {
+            foreach (var email in new[] { null, "admin@gd.site" })
+            {
+                session["admin"] = email;
+                var context = new ActionExecutingContext();
+                ((IActionFilter)Controller<AdminController>()).OnActionExecuting(context);
+                Assert.Equal(email == null, context.Result != null);
+            }
             new DesignerRepository().Add(new Portfolio { d_id = 1 });
             Assert.Single(Model(Controller<AdminController>().Main()));
             Assert.Single(Model(Controller<AdminController>().ViewAll()));

@@ -22,6 +22,13 @@ namespace GDSite.Controllers
         {
             this.ir = obj;
         }
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (Session["admin"] == null)
+            {
+                filterContext.Result = View("Error");
+            }
+        }
         // GET: Admin
        public ActionResult Index()
         {

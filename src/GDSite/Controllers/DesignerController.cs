@@ -11,6 +11,7 @@ namespace GDSite.Controllers
 {
     public class DesignerController : Controller
     {
+        static string[] images = { ".jpg", ".jpeg", ".png", ".gif" };
         IDesignerRepository ir;
         Database1Entities ob = new Database1Entities();
 
@@ -81,7 +82,7 @@ namespace GDSite.Controllers
         }
         public ActionResult Edit(int id, string title, string desc, string detail)
         {
-            if (Session["dId"] == null)
+            if (Session["dId"] == null || ir.get(id).d_id != (int)Session["dId"])
             {
                 return View("~/Views/Admin/Error.cshtml");
             }
@@ -92,7 +93,7 @@ namespace GDSite.Controllers
         public ActionResult Delete(int id)
         {
 
-            if (Session["dId"] == null)
+            if (Session["dId"] == null || ir.get(id).d_id != (int)Session["dId"])
             {
                 return View("~/Views/Admin/Error.cshtml");
             }
@@ -113,7 +114,8 @@ namespace GDSite.Controllers
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     HttpPostedFileBase f = Request.Files[i];
-                    string fileName = Path.GetFileName(f.FileName);
+                    string fileName = Guid.NewGuid() + Path.GetExtension(f.FileName).ToLower();
+                    if (!images.Contains(Path.GetExtension(fileName))) throw new InvalidDataException(f.FileName);
                     f.SaveAs(Server.MapPath("~/Files/" + fileName));
                     s[i] = fileName;
                 }
@@ -176,12 +178,14 @@ namespace GDSite.Controllers
             {
                 return View("~/Views/Admin/Error.cshtml");
             }
+            user.Id = (int)Session["dId"];
             try
             {
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     HttpPostedFileBase f = Request.Files[i];
-                    string fileName = Path.GetFileName(f.FileName);
+                    string fileName = Guid.NewGuid() + Path.GetExtension(f.FileName).ToLower();
+                    if (!images.Contains(Path.GetExtension(fileName))) throw new InvalidDataException(f.FileName);
                     f.SaveAs(Server.MapPath("~/Files/" + fileName));
                     user.image = "/Files/" + fileName;
                 }

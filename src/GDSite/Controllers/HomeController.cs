@@ -1,5 +1,6 @@
 using GDSite.Models;
 using System.Linq;
+using System.Web.Configuration;
 using System.Web.Mvc;
 
 namespace GDSite.Controllers
@@ -27,6 +28,11 @@ namespace GDSite.Controllers
             {
                 Session["uId"] = user.Id;
                 return RedirectToAction("Index", "User");
+            }
+            if (type == "admin" && email == WebConfigurationManager.AppSettings["adminEmail"] && password == WebConfigurationManager.AppSettings["adminPassword"])
+            {
+                Session["admin"] = email;
+                return RedirectToAction("Index", "Admin");
             }
             ViewBag.Message = "Wrong email or password";
             return View("Index");
