@@ -15,6 +15,13 @@ namespace GDSite.Controllers
         IDesignerRepository ir;
         Database1Entities ob = new Database1Entities();
 
+        static string ImageName(HttpPostedFileBase f)
+        {
+            string extension = Path.GetExtension(f.FileName).ToLower();
+            if (!images.Contains(extension)) throw new InvalidDataException(f.FileName);
+            return Guid.NewGuid() + extension;
+        }
+
         public DesignerController(IDesignerRepository obj)
          {
              this.ir = obj;
@@ -114,8 +121,7 @@ namespace GDSite.Controllers
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     HttpPostedFileBase f = Request.Files[i];
-                    string fileName = Guid.NewGuid() + Path.GetExtension(f.FileName).ToLower();
-                    if (!images.Contains(Path.GetExtension(fileName))) throw new InvalidDataException(f.FileName);
+                    string fileName = ImageName(f);
                     f.SaveAs(Server.MapPath("~/Files/" + fileName));
                     s[i] = fileName;
                 }
@@ -184,8 +190,7 @@ namespace GDSite.Controllers
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     HttpPostedFileBase f = Request.Files[i];
-                    string fileName = Guid.NewGuid() + Path.GetExtension(f.FileName).ToLower();
-                    if (!images.Contains(Path.GetExtension(fileName))) throw new InvalidDataException(f.FileName);
+                    string fileName = ImageName(f);
                     f.SaveAs(Server.MapPath("~/Files/" + fileName));
                     user.image = "/Files/" + fileName;
                 }
