@@ -16,8 +16,8 @@ namespace GDSite.Models
 
         public void Delete(int id)
         {
-            var Portloio = de.Portfolios.First(s => s.Id == id);
-            de.Portfolios.Remove(Portloio);
+            var portfolio = de.Portfolios.First(s => s.Id == id);
+            de.Portfolios.Remove(portfolio);
             de.SaveChanges();
         }
 
@@ -34,26 +34,23 @@ namespace GDSite.Models
 
         public Portfolio get(int id)
         {
-            var Portloio = de.Portfolios.First(s => s.Id == id);
-            return Portloio;
+            return de.Portfolios.First(s => s.Id == id);
         }
         public void Update(int id, string title,string desc, string detail)
         {
 
-            var Portfolio = de.Portfolios.First(s => s.Id == id);
-            Portfolio.portfolioName = title;
-            Portfolio.projDesc = desc;
-            Portfolio.projDetail = detail;
-            de.Entry(Portfolio).State =  System.Data.Entity.EntityState.Modified;
+            var portfolio = de.Portfolios.First(s => s.Id == id);
+            portfolio.portfolioName = title;
+            portfolio.projDesc = desc;
+            portfolio.projDetail = detail;
+            de.Entry(portfolio).State =  System.Data.Entity.EntityState.Modified;
             de.SaveChanges();
 
         }
 
         public List<Portfolio> getPortfolios(int id)
         {
-            List<Portfolio> p;
-            p = de.Portfolios.Where(s => s.d_id == id).ToList();
-            return p;
+            return de.Portfolios.Where(s => s.d_id == id).ToList();
         }
     }
 }
