@@ -11,9 +11,7 @@ namespace GDSite.Models
 
         public Portfolio GetDetail(int id)
         {
-            Portfolio p;
-            p = de.Portfolios.First(s => s.Id == id);
-            return p;
+            return de.Portfolios.First(s => s.Id == id);
 
 
         }
@@ -31,23 +29,17 @@ namespace GDSite.Models
 
         public List<Portfolio> GetPortfolios()
         {
-            List<Portfolio> p;
-            p = de.Portfolios.OrderBy(x => x.d_id).ToList();
-            return p;
+            return de.Portfolios.OrderBy(x => x.d_id).ToList();
         }
 
         public List<DAccount> GetDesigners()
         {
-            List<DAccount> p;
-            p = de.DAccounts.ToList();
-            return p;
+            return de.DAccounts.ToList();
         }
 
         public List<Favourty> GetFavourties(int id)
         {
-            List<Favourty> favs = new List<Favourty>();
-            favs = de.Favourties.Where(s => s.userId == id).ToList();
-            return favs;
+            return de.Favourties.Where(s => s.userId == id).ToList();
 
         }
 
