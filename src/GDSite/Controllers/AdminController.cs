@@ -75,9 +75,7 @@ namespace GDSite.Controllers
         }
         public ActionResult DrawChart()
         {
-            Database1Entities ob = new Database1Entities();
             var data = (from x in ob.Portfolios orderby x.Likes.Count descending select x).ToList();
-            var data1 = (from x in ob.Portfolios select x.Likes.Count()).ToList();
             List<string> l = new List<string>();
             foreach (var t in data)
             {
