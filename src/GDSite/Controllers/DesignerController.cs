@@ -195,7 +195,7 @@ namespace GDSite.Controllers
                     user.image = "/Files/" + fileName;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 user.image = (string)Session["image"];
                
@@ -203,7 +203,6 @@ namespace GDSite.Controllers
                 ob.SaveChanges();
                 return RedirectToAction("ViewProfile");
             }
-            Session["image"] = null;
             Session["image"] = user.image;
             ob.Entry(user).State = EntityState.Modified;
             ob.SaveChanges();
